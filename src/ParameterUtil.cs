@@ -23,10 +23,10 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
         /// <param name="xmlfilepath"> XML file path to be saved</param>
         public static void saveUserConfig(object oCfg, string xmlfilepath)
         {
-            // The file is opened before the cast, so a non-Parameters object throws
-            // InvalidCastException outside the try and the writer is never closed.
-            TextWriter writer = new StreamWriter(@xmlfilepath);
+            // The cast comes before the file is opened, so a non-Parameters object throws
+            // InvalidCastException and leaves the file already there untouched.
             Parameters cfg = (Parameters)oCfg;
+            TextWriter writer = new StreamWriter(@xmlfilepath);
             try
             {
                 System.Type t = null;
