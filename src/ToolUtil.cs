@@ -133,8 +133,8 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
             temp = Math.Abs((size1 - size2) / base1);
 
             // Truncating to thousandths means dif 0.01 allows a ratio up to 0.010999; 0.01 → 10 ≥
-            // 10 passes.
-            temp = (int)(temp * 1000);
+            // 10 passes. Floor keeps an infinite ratio (a zero base) infinite, so it fails.
+            temp = Math.Floor(temp * 1000);
 
             if ((int)(dif * 1000) >= temp)
             {
@@ -250,8 +250,8 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
 
             s0 = Math.Sqrt((x1 - x0) * (x1 - x0) + (y1 - y0) * (y1 - y0));
             s1 = Math.Sqrt((x2 - x0) * (x2 - x0) + (y2 - y0) * (y2 - y0));
-            // The tiny subtraction nudges a dot product of exactly s0*s1 below 1 so that Acos does
-            // not get a value over 1 from rounding; it can still exceed 1 for large vectors.
+            // The tiny subtraction nudges a dot product of exactly s0*s1 below 1; for large vectors
+            // rounding can still push the cosine past ±1, so it is clamped before Acos.
             double length = (x1 - x0) * (x2 - x0) + (y1 - y0) * (y2 - y0) - 0.0000000001;
 
             double cos = 0;
@@ -269,7 +269,7 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
             }
             // Acos gives 0..π, so the result is 0..180 degrees with no sign; e.g. arms (1,0) and
             // (0,1) give 90.
-            angle = Math.Acos(cos);
+            angle = Math.Acos(Math.Max(-1, Math.Min(1, cos)));
             angle = angle * 180 / Math.PI;
 
             return angle;

@@ -61,6 +61,7 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon.Tests
             Assert.True(ToolUtil.compareFloatValue(100, 101, 0.01));
             Assert.False(ToolUtil.compareFloatValue(100, 102, 0.01));
             Assert.True(ToolUtil.compareFloatValue(0, 0, 0.01));
+            Assert.False(ToolUtil.compareFloatValue(0, 5, 0.01));
             Assert.False(ToolUtil.compareFloatValue(double.NaN, double.NaN, 0.01));
         }
 
@@ -88,6 +89,8 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon.Tests
         {
             Point2D origin = new Point2D(0, 0);
             Assert.Equal(90, ToolUtil.computeAngle(origin, new Point2D(1, 0), new Point2D(0, 1)), 6);
+            Point2D station = new Point2D(500000, 3000000);
+            Assert.Equal(0, ToolUtil.computeAngle(station, new Point2D(500010, 3000770), new Point2D(500020, 3001540)));
             Assert.Equal(5, ToolUtil.GetDistance(origin, new Point2D(3, 4)));
 
             Point2D end = ToolUtil.ExtendLine(new List<Point2D> { new Point2D(1, 1), new Point2D(3, 2) }, 2);
