@@ -26,13 +26,10 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
             // The cast comes before the file is opened, so a non-Parameters object throws
             // InvalidCastException and leaves the file already there untouched.
             Parameters cfg = (Parameters)oCfg;
-            TextWriter writer = new StreamWriter(@xmlfilepath);
+            TextWriter writer = new StreamWriter(xmlfilepath);
             try
             {
-                System.Type t = null;
-                XmlSerializer serializer = null;
-                t = cfg.GetType();
-                serializer = new XmlSerializer(t);
+                XmlSerializer serializer = new XmlSerializer(cfg.GetType());
                 // The serializer is built from the runtime type, so every public property of the
                 // concrete subclass is written, not just the base members.
                 serializer.Serialize(writer, cfg);                
@@ -68,7 +65,7 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
 
                 // FileMode.Open fails if the file is removed after the Exists check, and that
                 // exception is thrown before the try.
-                FileStream reader = new FileStream(@xmlfilepath, FileMode.Open);
+                FileStream reader = new FileStream(xmlfilepath, FileMode.Open);
                 try
                 {
                     XmlSerializer serializer = new XmlSerializer(cfg.GetType());
@@ -78,8 +75,7 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
                     textReader.XmlResolver = null;
                     // The deserialized type matches cfg's runtime type, so the cast holds; the
                     // passed-in cfg is used only as a type template.
-                    cfg = (Parameters)serializer.Deserialize(textReader);
-                    userCfg = cfg;
+                    userCfg = (Parameters)serializer.Deserialize(textReader);
                 }
                 catch (FileNotFoundException ex)
                 {
