@@ -56,33 +56,30 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
             {
                 try
                 {
-                    decimal tempValue;
                     if (provider == null)
                     {
                         // A negative styles value is used as "no style given" and falls back to
                         // the default parse overloads.
                         if (styles < 0)
                         {
-                            tempValue = decimal.Parse(needcheck);
+                            return decimal.Parse(needcheck);
                         }
                         else
                         {
-                            tempValue = decimal.Parse(needcheck, styles);
+                            return decimal.Parse(needcheck, styles);
                         }
                     }
                     else
                     {
                         if (styles < 0)
                         {
-                            tempValue = decimal.Parse(needcheck, provider);
+                            return decimal.Parse(needcheck, provider);
                         }
                         else
                         {
-                            tempValue = decimal.Parse(needcheck, styles, provider);
+                            return decimal.Parse(needcheck, styles, provider);
                         }
                     }
-
-                    return tempValue;
                 }
                 catch (Exception ex)
                 {
@@ -93,7 +90,7 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
 
             }
 
-            return new decimal(0);
+            return 0;
 
         }
 
@@ -124,13 +121,10 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
             {
                 return true;
             }
-            double temp;
-
-            double base1;
             // The smaller value is the base, so the check is relative: 100 vs 101 gives |−1/100| =
             // 0.01. A negative smaller value makes the ratio negative.
-            base1 = (size1 < size2) ? size1 : size2;
-            temp = Math.Abs((size1 - size2) / base1);
+            double base1 = (size1 < size2) ? size1 : size2;
+            double temp = Math.Abs((size1 - size2) / base1);
 
             // Truncating to thousandths means dif 0.01 allows a ratio up to 0.010999; 0.01 → 10 ≥
             // 10 passes. Floor keeps an infinite ratio (a zero base) infinite, so it fails.
