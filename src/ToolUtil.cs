@@ -234,26 +234,22 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
         {
 
             double x0, y0, x1, y1, x2, y2;
-            double angle = 0;
             x0 = p0.X; y0 = p0.Y;
             x1 = p1.X; y1 = p1.Y;
             x2 = p2.X; y2 = p2.Y;
 
-            double s0 = 0;
-            double s1 = 0;
-
-            s0 = Math.Sqrt((x1 - x0) * (x1 - x0) + (y1 - y0) * (y1 - y0));
-            s1 = Math.Sqrt((x2 - x0) * (x2 - x0) + (y2 - y0) * (y2 - y0));
+            double s0 = Math.Sqrt((x1 - x0) * (x1 - x0) + (y1 - y0) * (y1 - y0));
+            double s1 = Math.Sqrt((x2 - x0) * (x2 - x0) + (y2 - y0) * (y2 - y0));
             // The tiny subtraction nudges a dot product of exactly s0*s1 below 1; for large vectors
             // rounding can still push the cosine past ±1, so it is clamped before Acos.
-            double length = (x1 - x0) * (x2 - x0) + (y1 - y0) * (y2 - y0) - 0.0000000001;
+            double dotProduct = (x1 - x0) * (x2 - x0) + (y1 - y0) * (y2 - y0) - 0.0000000001;
 
-            double cos = 0;
+            double cos;
 
             // A zero-length arm has no direction, so the angle is undefined.
             if (s0 > 0 && s1 > 0)
             {
-                cos = length / s0 / s1;
+                cos = dotProduct / s0 / s1;
             }
             else
             {
@@ -263,7 +259,7 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
             }
             // Acos gives 0..π, so the result is 0..180 degrees with no sign; e.g. arms (1,0) and
             // (0,1) give 90.
-            angle = Math.Acos(Math.Max(-1, Math.Min(1, cos)));
+            double angle = Math.Acos(Math.Max(-1, Math.Min(1, cos)));
             angle = angle * 180 / Math.PI;
 
             return angle;
@@ -296,14 +292,13 @@ namespace LANNOLOR.Amelia.Tools.ToolCommon
             // axis; any positive offset would work.
             Point2D RefPoint = new Point2D(NodePoint.X + 10, NodePoint.Y);
             v1 = new Vector(RefPoint.X - NodePoint.X, RefPoint.Y - NodePoint.Y);
-            v2 = new Vector(ToPoint.X - NodePoint.X, ToPoint.Y - NodePoint.Y);
             // Adding half the signed sweep turns from the To arm toward the From arm. E.g. To
             // along +X and From along +Y: 0 + 90/2 = 45°.
             double angle = Vector.AngleBetween(v1, v2) + angle0 / 2;
             // The bisector point lies snapDistance from the node along that direction; at 45° and
             // distance 10 it is (7.07, 7.07) from the node.
-            PointB.X = (snapDistance) * Math.Cos((angle) * Math.PI / 180) + NodePoint.X;
-            PointB.Y = (snapDistance) * Math.Sin((angle) * Math.PI / 180) + NodePoint.Y;
+            PointB.X = snapDistance * Math.Cos(angle * Math.PI / 180) + NodePoint.X;
+            PointB.Y = snapDistance * Math.Sin(angle * Math.PI / 180) + NodePoint.Y;
 
             return PointB;
 
